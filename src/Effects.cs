@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows or hides Part according to whether EfektlerAktif exists.
+/// </summary>
+public class Effects : MonoBehaviour
+{
+
+    public GameObject Part;
+     
+    
+    void Awake()
+    {
+        
+        //Part eski version daa // yeni:GAMEOBJECT ENABLED
+        if(PlayerPrefs.HasKey("EfektlerAktif"))
+        {
+            Part.gameObject.SetActive(true);
+        }
+        else
+         {
+            Part.gameObject.SetActive(false);
+         }
+    }
+
+    void LateUpdate()
+    {
+
+        // Checked again every frame, so a change made in the menu takes effect without reloading
+        // the scene.
+        if(PlayerPrefs.HasKey("EfektlerAktif"))
+        {
+            Part.gameObject.SetActive(true);
+        }
+        else
+        {
+           Part.gameObject.SetActive(false);
+        }
+    }
+}
