@@ -196,10 +196,15 @@ namespace UnityEngine
 			return objects.Where(o => o.activeSelf).SelectMany(o => o.Scripts()).ToList();
 		}
 
-		// The scripts declare their messages private, so they are found by name.
+		// The scripts declare their messages and coroutines private, so they are found by name.
+		internal static MethodInfo Method(MonoBehaviour script, string name)
+		{
+			return script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+
 		static void Call(MonoBehaviour script, string message, params object[] args)
 		{
-			MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo method = Method(script, message);
 			if (method != null)
 			{
 				method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
@@ -289,8 +294,7 @@ namespace UnityEngine
 		/// <summary>Runs the named IEnumerator method to its first yield now, and on in later frames.</summary>
 		public void StartCoroutine(string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			Engine.Resume((IEnumerator)method.Invoke(this, null));
+			Engine.Resume((IEnumerator)Engine.Method(this, methodName).Invoke(this, null));
 		}
 	}
 

@@ -67,9 +67,8 @@ namespace UnityEngine
 		{
 			if (Over(position) && Take())
 			{
-				float left = (position.x + windowX) * matrix.m00 + matrix.m03;
-				float share = (Engine.PointerX - left) / (position.width * matrix.m00);
-				return leftValue + share * (rightValue - leftValue);
+				Rect screen = OnScreen(position);
+				return leftValue + (Engine.PointerX - screen.x) / screen.width * (rightValue - leftValue);
 			}
 			return value;
 		}
@@ -91,13 +90,18 @@ namespace UnityEngine
 			Engine.Shown.Add(color.a < 1 ? text + " (alpha " + color.a.ToString("0.##", CultureInfo.InvariantCulture) + ")" : text);
 		}
 
-		// The rect is moved by the window it is in, then by GUI.matrix, and held against the pointer in screen pixels.
+		// The rect in screen pixels: moved by the window it is in, then by GUI.matrix.
+		static Rect OnScreen(Rect position)
+		{
+			return new Rect((position.x + windowX) * matrix.m00 + matrix.m03, (position.y + windowY) * matrix.m11 + matrix.m13,
+				position.width * matrix.m00, position.height * matrix.m11);
+		}
+
 		static bool Over(Rect position)
 		{
-			float x = (position.x + windowX) * matrix.m00 + matrix.m03;
-			float y = (position.y + windowY) * matrix.m11 + matrix.m13;
-			return Engine.PointerX >= x && Engine.PointerX < x + position.width * matrix.m00
-				&& Engine.PointerY >= y && Engine.PointerY < y + position.height * matrix.m11;
+			Rect screen = OnScreen(position);
+			return Engine.PointerX >= screen.x && Engine.PointerX < screen.x + screen.width
+				&& Engine.PointerY >= screen.y && Engine.PointerY < screen.y + screen.height;
 		}
 
 		// The frame's click is used by the first control that takes it.
