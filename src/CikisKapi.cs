@@ -9,6 +9,7 @@ public class CikisKapi : MonoBehaviour {
 	public GameObject aktif;
 	[HideInInspector]public bool anahtarAlindi;
 	private bool geldi;
+	private float girisZamani;
 	
 	public GUIStyle stil;
 	private string yazi = string.Empty;
@@ -27,7 +28,11 @@ public class CikisKapi : MonoBehaviour {
 		if(temas.gameObject.tag=="Player")
 		{
 			// OnTriggerStay sets the flag every physics step while the player is inside, and
-			// OnTriggerExit clears it.
+			// OnTriggerExit clears it. The first step notes when the player came in.
+			if(!geldi)
+			{
+				girisZamani = Time.time;
+			}
 			geldi = true;
 		}
 	}
@@ -48,9 +53,9 @@ public class CikisKapi : MonoBehaviour {
 		if(geldi)
 		{
 			if(anahtarAlindi==false){
-				// Alpha is 0.125 per second since the game started, so the text is fully opaque
+				// Alpha is 0.125 per second since the player came in, so the text is fully opaque
 				// from 8 seconds on.
-				GUI.color = new Color(1,1,1,.25f*(Time.time/2));
+				GUI.color = new Color(1,1,1,.25f*((Time.time-girisZamani)/2));
 				GUI.Label(new Rect(0,280,960,40),yazi, stil);
 			}
 		}

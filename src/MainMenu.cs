@@ -127,7 +127,8 @@ public class MainMenu : MonoBehaviour
 		
 		
 		//tam ekran komutu
-		if(Input.GetKey(KeyCode.T))
+		// OnGUI runs several times a frame, so the press is taken once, in the repaint.
+		if(Input.GetKeyDown(KeyCode.T) && Event.current.type == EventType.Repaint)
 		{
 			Screen.fullScreen = !Screen.fullScreen;
 		}

@@ -177,12 +177,12 @@ public class GameTests
 	}
 
 	[Fact]
-	public void HoldingTTogglesFullScreen()
+	public void HoldingTTogglesFullScreenOncePerPress()
 	{
 		ToMenu();
-		Play("keys T");
+		Play("keys T", "keys T");
 		Assert.True(Screen.fullScreen);
-		Play("keys T");
+		Play("move 0 0", "keys T", "keys T");
 		Assert.False(Screen.fullScreen);
 	}
 
@@ -222,8 +222,8 @@ public class GameTests
 		Assert.NotNull(Engine.Find("closed door"));
 		Assert.Null(Engine.Find("open door"));
 		Play("stay door");
-		Assert.Equal(new[] { Hint + " (alpha 0.4)" }, Engine.Shown);
-		Play("wait 5");
+		Assert.Equal(new[] { Hint + " (alpha 0)" }, Engine.Shown);
+		Play("wait 8.1");
 		Assert.Equal(new[] { Hint }, Engine.Shown);
 		Play("exit door");
 		Assert.Empty(Engine.Shown);

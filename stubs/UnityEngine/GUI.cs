@@ -182,6 +182,18 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>The GUI event that OnGUI runs for. The stand-in runs OnGUI once a frame, as the repaint.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public readonly EventType type = EventType.Repaint;
+	}
+
+	public enum EventType
+	{
+		Repaint
+	}
+
 	public class GUIStyle
 	{
 	}
