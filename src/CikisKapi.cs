@@ -17,8 +17,8 @@ public class CikisKapi : MonoBehaviour {
 	void Start()
 	{
 		// The door starts in its closed form and the open form is hidden.
-		deaktif.gameObject.SetActive(true);
-		aktif.gameObject.SetActive(false);
+		deaktif.SetActive(true);
+		aktif.SetActive(false);
 		
 		DiliGuncelle();
 	}

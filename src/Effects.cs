@@ -15,11 +15,11 @@ public class Effects : MonoBehaviour
         //Part eski version daa // yeni:GAMEOBJECT ENABLED
         if(PlayerPrefs.HasKey("EfektlerAktif"))
         {
-            Part.gameObject.SetActive(true);
+            Part.SetActive(true);
         }
         else
          {
-            Part.gameObject.SetActive(false);
+            Part.SetActive(false);
          }
     }
 
@@ -30,11 +30,11 @@ public class Effects : MonoBehaviour
         // the scene.
         if(PlayerPrefs.HasKey("EfektlerAktif"))
         {
-            Part.gameObject.SetActive(true);
+            Part.SetActive(true);
         }
         else
         {
-           Part.gameObject.SetActive(false);
+           Part.SetActive(false);
         }
     }
 }
