@@ -91,8 +91,8 @@ public class MainMenu : MonoBehaviour
 		if(arkaplanGoster == true)
 		{
 			// PingPong(t/2, 1) sends the background alpha from 0 to 1 and back over 4 seconds.
-			float sustur = Mathf.PingPong(Time.time/2,1);
-			GUI.color = new Color(1,1,1,sustur);
+			float alfa = Mathf.PingPong(Time.time/2,1);
+			GUI.color = new Color(1,1,1,alfa);
 			GUI.DrawTexture(new Rect(0,0,960,600), arkaplan);
 		}
 		
