@@ -12,7 +12,6 @@ public class Effects : MonoBehaviour
     void Awake()
     {
         
-        //Part eski version daa // yeni:GAMEOBJECT ENABLED
         if(PlayerPrefs.HasKey("EfektlerAktif"))
         {
             Part.SetActive(true);

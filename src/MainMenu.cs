@@ -69,7 +69,6 @@ public class MainMenu : MonoBehaviour
 		}
 		
 		
-		//Particle Effect KapatıpEntegrasyonu 
 		if(!PlayerPrefs.HasKey("EfektlerKapatilsin") && !PlayerPrefs.HasKey("EfektlerAktif"))
 		{
 			// Exactly one of EfektlerAktif or EfektlerKapatilsin is meant to exist. On first run
@@ -300,7 +299,6 @@ public class MainMenu : MonoBehaviour
 			QualitySettings.SetQualityLevel(6);
 		}
 		
-		//EFEKT ENTEGRASYONU 
 		
 		 if(PlayerPrefs.HasKey("EfektlerAktif"))
 		{			
